@@ -4,7 +4,7 @@ public class GravityOff : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		rigidbody.useGravity = false;
 	}
 	
 	// Update is called once per frame

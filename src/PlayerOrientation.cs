@@ -72,11 +72,11 @@ public class PlayerOrientation : MonoBehaviour {
 		// this throws.
 		if (currentGravityXYZ.Equals(CubeSideLoc.Y))
 		{
-			GetComponent<GravityFPSWalker>().Gravity = Vector3.down * 9.81f;
+			GetComponent<GravityFPSWalker>().Gravity = Vector3.up * 9.81f;
 		}
 		else if (currentGravityXYZ.Equals(CubeSideLoc.Z))
 		{
-			GetComponent<GravityFPSWalker>().Gravity = Vector3.back * 9.81f;
+			GetComponent<GravityFPSWalker>().Gravity = Vector3.forward * 9.81f;
 		}
 		else if (currentGravityXYZ.Equals(CubeSideLoc.X))
 		{
@@ -84,7 +84,8 @@ public class PlayerOrientation : MonoBehaviour {
 		}
 		
 		// The sign step runs after the axis step and overwrites its vector. Positive takes the
-		// absolute value of each component, and Negative negates the base vector.
+		// absolute value of each component, and Negative negates the base vector (up, forward or
+		// right, as in PlayerOrientation2), so it pulls toward the minus side.
 		if (currentGravityNegPos.Equals(CubeSideVal.Positive))
 		{
 			GetComponent<GravityFPSWalker>().Gravity = new Vector3 (Mathf.Abs(GetComponent<GravityFPSWalker>().Gravity.x),

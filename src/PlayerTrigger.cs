@@ -14,7 +14,7 @@ public class PlayerTrigger : MonoBehaviour {
 	
 	}
 
-	void onCollisionEnter(Collision collision)
+	void OnCollisionEnter(Collision collision)
 	{
 		if (rotationToCall != null)
 		{

@@ -556,8 +556,7 @@ public class QuadIdentifier : MonoBehaviour {
 
 			
 			
-			// About Z the mapping differs per player. For player1, x keeps its sign and y flips
-			// it. For player2, x flips and y keeps its sign.
+			// About Z, x keeps its sign and y flips it, for both players.
 			if(player1Orientation.rotateWithFloor && player1Orientation.currentGravityXYZ != PlayerOrientation.CubeSideLoc.Z){
 				if(Mathf.Round(allowedPlayer1.transform.position.x) < 0){
 					player1Orientation.currentGravityNegPos = PlayerOrientation.CubeSideVal.Negative;
@@ -571,13 +570,13 @@ public class QuadIdentifier : MonoBehaviour {
 			}
 			if(player2Orientation.rotateWithFloor && player2Orientation.currentGravityXYZ != PlayerOrientation2.CubeSideLoc.Z){
 				if(Mathf.Round(allowedPlayer2.transform.position.x) < 0){
-					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Positive;
+					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Negative;
 				} else if (Mathf.Round(allowedPlayer2.transform.position.x) > 0){
-					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Negative;
-				} else if (Mathf.Round(allowedPlayer2.transform.position.y) < 0){
-					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Negative;
-				} else if (Mathf.Round(allowedPlayer2.transform.position.y) > 0){
 					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Positive;
+				} else if (Mathf.Round(allowedPlayer2.transform.position.y) < 0){
+					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Positive;
+				} else if (Mathf.Round(allowedPlayer2.transform.position.y) > 0){
+					player2Orientation.currentGravityNegPos = PlayerOrientation2.CubeSideVal.Negative;
 				}
 			}
 		}	

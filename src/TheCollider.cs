@@ -99,7 +99,7 @@ public class TheCollider : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// On leaving, only player 1 ("Player") ends the carry. Player 2 gets no end call.
+	/// On leaving, the carry ends for the player who left, as enter and stay act for either player.
 	/// </summary>
 	void OnTriggerExit(Collider other){
 
@@ -111,6 +111,9 @@ public class TheCollider : MonoBehaviour {
 				if(other.gameObject.tag == "Player"){
 					Debug.Log (this.ToString (), this);
 					transform.parent.gameObject.GetComponent<QuadIdentifier>().endRotatePlayerWithFloor(1);
+				}
+				if(other.gameObject.tag == "Player2"){
+					transform.parent.gameObject.GetComponent<QuadIdentifier>().endRotatePlayerWithFloor(2);
 				}
 
 			}

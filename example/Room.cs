@@ -65,12 +65,11 @@ public class Room {
 				identifier.myRow = (QuadIdentifier.LocationRow)row;
 				identifier.myColumn = (QuadIdentifier.LocationColumn)column;
 
-				GameObject zone = add("Trigger", "Untagged", quad.transform, quad.transform.position);
+				string action = axis == QuadIdentifier.CubeSideLoc.Y ? "" : "rotatePlayerWithFloor";
 				if (name == "NegativeY" && row == 2) {
-					zone.AddComponent<TheCollider>().rotationToCall = turns[column - 1];
-				} else {
-					zone.AddComponent<TheCollider>().rotationToCall = axis == QuadIdentifier.CubeSideLoc.Y ? "" : "rotatePlayerWithFloor";
+					action = turns[column - 1];
 				}
+				add("Trigger", "Untagged", quad.transform, quad.transform.position).AddComponent<TheCollider>().rotationToCall = action;
 			}
 		}
 	}

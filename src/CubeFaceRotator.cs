@@ -22,7 +22,7 @@ public class CubeFaceRotator : MonoBehaviour {
 	void rotateSideWalls()
 	{
 		foreach (GameObject adjWalls in adjacentWalls) {
-			adjWalls.transform.rotation = Quaternion.Slerp (adjWalls.transform.rotation, Quaternion.Euler(30f, 30f, 30f), Time.time*speed);
+			adjWalls.transform.rotation = Quaternion.Slerp (adjWalls.transform.rotation, Quaternion.Euler(30f, 30f, 30f), Time.deltaTime*speed);
 		}
 	}
 

@@ -113,6 +113,8 @@ public class QuadIdentifier : MonoBehaviour {
 				}
 			} 
 		}
+		// A quad no longer labelled Y gathers no walls, so it starts no turn that could never finish.
+		if (wallsToRotate.Count == 0) return;
 		wallsToRotate.TrimExcess();
 		// Sorting by name keeps the stored position and rotation slots in the same wall order
 		// every time.
@@ -152,6 +154,7 @@ public class QuadIdentifier : MonoBehaviour {
 				}
 			} 
 		}
+		if (wallsToRotate.Count == 0) return;
 		wallsToRotate.TrimExcess();
 		wallsToRotate = wallsToRotate.OrderBy(go => go.name).ToList(); //consistency is good
 		int c = 0;
@@ -183,6 +186,7 @@ public class QuadIdentifier : MonoBehaviour {
 				}
 			} 
 		}
+		if (wallsToRotate.Count == 0) return;
 		wallsToRotate.TrimExcess();
 		wallsToRotate = wallsToRotate.OrderBy(go => go.name).ToList(); //consistency is good
 		int c = 0;
@@ -391,6 +395,9 @@ public class QuadIdentifier : MonoBehaviour {
 		// and that player's sign is left as it was.
 		GameObject allowedPlayer1 = new GameObject ();
 		GameObject allowedPlayer2 = new GameObject ();
+		// Destroy takes them out of the scene at the end of the frame, after they are read below.
+		Destroy (allowedPlayer1);
+		Destroy (allowedPlayer2);
 		// Finds, for each player, the turning wall whose first QuadIdentifier has the same axis
 		// and sign as that player's current gravity. A later match overwrites an earlier one.
 		foreach(GameObject obj in wallsToRotate){

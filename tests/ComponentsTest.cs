@@ -49,17 +49,14 @@ public class ComponentsTest : LevelTest {
 		cube.SendMessage("Start");
 		Assert.False(body.useGravity);
 
-		// Contact comes every physics step, and the wall is listed once: half way at Time.time x speed = 0.5.
+		// Contact comes every physics step, and the wall is listed once. However long the game has
+		// run, a frame turns it deltaTime x speed of the way.
 		cube.SendMessage("OnCollisionStay", contact);
 		cube.SendMessage("OnCollisionStay", contact);
-		Time.time = 1f;
+		Time.time = 10f;
 		cube.SendMessage("Update");
 		Quaternion target = Quaternion.Euler(30f, 30f, 30f);
-		Near(Quaternion.Slerp(Quaternion.Euler(0f, 0f, 0f), target, 0.5f).eulerAngles, wall.transform.rotation.eulerAngles);
-
-		Time.time = 2f;
-		cube.SendMessage("Update");
-		Near(new Vector3(30f, 30f, 30f), wall.transform.rotation.eulerAngles);
+		Near(Quaternion.Slerp(Quaternion.Euler(0f, 0f, 0f), target, Room.deltaTime * 0.5f).eulerAngles, wall.transform.rotation.eulerAngles);
 
 		// A wall that has left stays as it is.
 		cube.SendMessage("OnCollisionExit", contact);

@@ -53,6 +53,20 @@ public class RoomTest : LevelTest {
 		}
 	}
 
+	[Fact]
+	public void ATurnTileMovedOffTheFloorTurnsNothingAndBlocksNoLaterTrigger () {
+		room.Trigger(room.player1, "OnTriggerEnter", "NegativeY", "rotateFloorAndFrontWalls");
+		room.Frames(Room.turnFrames);
+
+		// The old floor now stands on player 2's face, X Positive.
+		room.Trigger(room.player2, "OnTriggerEnter", "NegativeY", "rotateSideWalls");
+		room.Frames(Room.turnFrames);
+		Near(new Vector3(1.5f, 0f, 0f), GameObject.Find("NegativeY").transform.position);
+
+		room.Trigger(room.player1, "OnTriggerEnter", "NegativeX", "rotatePlayerWithFloor");
+		Assert.True(room.player1.GetComponent<PlayerOrientation>().inTheAllowedToRotateArea);
+	}
+
 	static float offStep (float value, float step) {
 		return Mathf.Abs(value - Mathf.Round(value / step) * step);
 	}

@@ -72,7 +72,7 @@ public class QuadIdentifier : MonoBehaviour {
 		player1Orientation = player1.GetComponent<PlayerOrientation>();
 		player2Orientation = player2.GetComponent<PlayerOrientation2>();
 
-		axisToRotate = new Vector3 (0,0,0);
+		axisToRotate = Vector3.zero;
 	}
 
 	void Update(){
@@ -127,7 +127,7 @@ public class QuadIdentifier : MonoBehaviour {
 			c++;
 		}
 
-		axisToRotate = new Vector3(0,1,0);
+		axisToRotate = Vector3.up;
 		// This must be set before checkForAllowedToRotate, and Update starts turning on the next
 		// frame.
 		rotating = true;
@@ -165,7 +165,7 @@ public class QuadIdentifier : MonoBehaviour {
 			c++;
 		}
 
-		axisToRotate = new Vector3(0,0,1);
+		axisToRotate = Vector3.forward;
 		rotating = true;
 		checkForAllowedToRotate();
 		player2.transform.FindChild("Audio2").audio.Play();
@@ -197,7 +197,7 @@ public class QuadIdentifier : MonoBehaviour {
 			c++;
 		}
 
-		axisToRotate = new Vector3(1,0,0);
+		axisToRotate = Vector3.right;
 		rotating = true;
 		checkForAllowedToRotate();
 		player2.transform.FindChild("Audio3").audio.Play();
@@ -276,7 +276,7 @@ public class QuadIdentifier : MonoBehaviour {
 				// stored arrays are simply overwritten next time.
 				wallsToRotate.Clear();
 				angleTimer=0.0f;
-				axisToRotate = new Vector3 (0,0,0);
+				axisToRotate = Vector3.zero;
 
 			}
 		}

@@ -291,7 +291,6 @@ public class QuadIdentifier : MonoBehaviour {
 	/// new axis, and a coordinate of exactly 0 counts as Positive.
 	/// </summary>
 	void renameCubeSides(){
-		GameObject[] allPlayers = GameObject.FindGameObjectsWithTag ("Player");
 
 //x axis
 		if (axisToRotate.x != 0) {

@@ -78,8 +78,6 @@ public class TheCollider : MonoBehaviour {
 
 		if(checkIfTriggerFromSameSurface (other)){
 
-			checkIfTriggerFromSameSurface (other);
-
 			if(rotationToCall == "rotatePlayerWithFloor"){
 
 				if(other.gameObject.tag == "Player"){

@@ -21,8 +21,8 @@ public class CubeFaceRotator : MonoBehaviour {
 
 	void rotateSideWalls()
 	{
-		foreach (GameObject adjWalls in adjacentWalls) {
-			adjWalls.transform.rotation = Quaternion.Slerp (adjWalls.transform.rotation, Quaternion.Euler(30f, 30f, 30f), Time.deltaTime*speed);
+		foreach (GameObject adjacentWall in adjacentWalls) {
+			adjacentWall.transform.rotation = Quaternion.Slerp (adjacentWall.transform.rotation, Quaternion.Euler(30f, 30f, 30f), Time.deltaTime*speed);
 		}
 	}
 

@@ -86,12 +86,12 @@ public class QuadIdentifier : MonoBehaviour {
 	void moveToCorrectParent(){
 		// Builds names such as "PositiveY" from the enum names, so renaming an enum member or a
 		// scene parent breaks the match.
-		string parentObjParent = myCubeSideVal.ToString() + myCubeSideLoc.ToString();
+		string correctParentName = myCubeSideVal.ToString() + myCubeSideLoc.ToString();
 
-		if (transform.parent.gameObject.name != parentObjParent) {
+		if (transform.parent.gameObject.name != correctParentName) {
 			// The parent is cleared before the new one is set.
 			transform.parent = null;
-			transform.parent = GameObject.Find(parentObjParent).transform;
+			transform.parent = GameObject.Find(correctParentName).transform;
 		}
 	}
 
